@@ -286,7 +286,7 @@ namespace Cyvenex.Admin
 
             if (fupArquivo.HasFile && !string.IsNullOrEmpty(fupArquivo.FileName))
             {
-                string caminhoApp = @"e:\home\cyvenex\Web\manual\Upload\";
+                string caminhoApp = CaminhoArquivoUpload;
                 DirectoryInfo diretorioUpload = new DirectoryInfo(caminhoApp);
                 if (!diretorioUpload.Exists)
                     diretorioUpload.Create();

@@ -67,6 +67,10 @@ namespace Cyvenex.Tests
             return Enviar(new HttpRequestMessage(HttpMethod.Post, new Uri(Url, acao)) { Content = form });
         }
 
+        /// <summary>Um atributo (value, checked) do campo de nome dado na página aberta; null quando falta.</summary>
+        public string Campo(string nome, string atributo = "value") =>
+            Atributos(Regex.Match(Html, "<input[^>]*name=\"" + Regex.Escape(nome) + "\"[^>]*>").Value).GetValueOrDefault(atributo);
+
         public async Task Entrar()
         {
             var config = XDocument.Load(Path.Combine(Raiz, "src", "Web.config"));

@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace Cyvenex.Tests
+{
+    public class AdminAssociadaTests
+    {
+        /// <summary>Entra, abre Admin/AdminAssociada.aspx e inclui uma empresa pela página; devolve o navegador na lista.</summary>
+        public static async Task<Navegador> Incluir(string nomeFantasia, string razaoSocial, string[] areas, string ddd = "11", byte[] logo = null)
+        {
+            var n = new Navegador();
+            await n.Entrar();
+            await n.Abrir("Admin/AdminAssociada.aspx");
+            await n.Postar("btnIncluir");
+            var campos = new Dictionary<string, string> { ["txtNomeFantasia"] = nomeFantasia, ["txtRazaoSocial"] = razaoSocial, ["txtDddTelefone1"] = ddd, ["txtTelefone1"] = "5555-0000", ["txtSite"] = "http://exemplo.com.br" };
+            string[] codigos = { "A", "F", "OE", "PQA" };
+            foreach (var area in areas) campos["cblArea$" + Array.IndexOf(codigos, area)] = area;
+            await n.Postar("btnConfirmar", campos, arquivoCampo: logo == null ? null : "fupArquivo", arquivoNome: nomeFantasia + ".png", arquivo: logo);
+            return n;
+        }
+
+        public static Task Buscar(Navegador n, string texto) => n.Postar("btnBuscar", new Dictionary<string, string> { ["txtBusca"] = texto });
+
+        public static string Unico(string prefixo) => prefixo + " " + Guid.NewGuid().ToString("N").Substring(0, 8);
+
+        /// <summary>O alvo do __doPostBack do comando (Editar, Excluir) na linha da grade que mostra o texto.</summary>
+        public static string Comando(string html, string texto, string comando)
+        {
+            string linha = Regex.Matches(html, "<tr>.*?</tr>", RegexOptions.Singleline).Select(m => m.Value).First(l => l.Contains(">" + texto + "<"));
+            return Regex.Match(linha, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;&#39;\\)\">" + comando + "<").Groups[1].Value;
+        }
+
+        private static string[] Coluna(string html, int coluna) =>
+            Regex.Matches(Regex.Match(html, "id=\"grdAssociados\".*?</table>", RegexOptions.Singleline).Value, "<tr>(.*?)</tr>", RegexOptions.Singleline)
+                .Select(m => Regex.Matches(m.Groups[1].Value, "<td[^>]*>(.*?)</td>", RegexOptions.Singleline)).Where(c => c.Count > coluna)
+                .Select(c => c[coluna].Groups[1].Value).ToArray();
+
+        [Fact]
+        public async Task IncluirGravaSegmentosDddELogotipoEListaAEmpresa()
+        {
+            string nome = Unico("Inclusao");
+            var logo = new byte[] { 137, 80, 78, 71, 1, 2, 3 };
+            var n = await Incluir(nome, "Razao " + nome, new[] { "A", "OE" }, logo: logo);
+            Assert.Contains("Associada " + nome + " inclu", n.Html);
+            await Buscar(n, nome);
+            Assert.Equal(new[] { nome }, Coluna(n.Html, 0));
+            Assert.Equal("A|OE|\t11\t" + nome + ".png\t0", Navegador.Consultar($"select ds_area, ds_ddd_fone_1, ds_url_logo, fg_excluido from tb_associada where ds_nome_fantasia = '{nome}'"));
+            await n.Abrir("Upload/" + Uri.EscapeDataString(nome) + ".png");
+            Assert.Equal(logo, await n.Resposta.Content.ReadAsByteArrayAsync());
+        }
+
+        [Fact]
+        public async Task EditarCarregaOsCamposEGravaAAlteracao()
+        {
+            string nome = Unico("Edicao");
+            var n = await Incluir(nome, "Razao " + nome, new[] { "F", "PQA" });
+            Navegador.Consultar($"update tb_associada set dt_alteracao = '2001-01-01' where ds_nome_fantasia = '{nome}'");
+            await Buscar(n, nome);
+            await n.Postar(Comando(n.Html, nome, "Editar"), argumento: "");
+            Assert.Equal(nome, n.Campo("txtNomeFantasia"));
+            Assert.Contains("01/01/2001", n.Html);
+            Assert.Equal(new[] { false, true, false, true }, Enumerable.Range(0, 4).Select(i => n.Campo("cblArea$" + i, "checked") != null));
+            await n.Postar("btnConfirmar", new Dictionary<string, string> { ["txtNomeFantasia"] = nome + " Nova" });
+            Assert.Contains("Associada " + nome + " Nova atualizada com sucesso!", n.Html);
+            Assert.Equal("F|PQA\t1", Navegador.Consultar($"select ds_area, dt_alteracao > '2001-01-01' from tb_associada where ds_nome_fantasia = '{nome} Nova'"));
+        }
+
+        [Fact]
+        public async Task ExcluirDesativaAEmpresaETiraDaLista()
+        {
+            string nome = Unico("Exclusao");
+            var n = await Incluir(nome, "Razao " + nome, new[] { "A" });
+            await Buscar(n, nome);
+            await n.Postar(Comando(n.Html, nome, "Excluir"), argumento: "");
+            Assert.Contains("Empresa associada " + nome + " exclu", n.Html);
+            await Buscar(n, nome);
+            Assert.DoesNotContain(nome, Coluna(n.Html, 0));
+            Assert.Equal("1", Navegador.Consultar($"select fg_excluido from tb_associada where ds_nome_fantasia = '{nome}'"));
+        }
+
+        [Fact]
+        public async Task BuscaPorParteDoNomeFantasiaOuDaRazaoSocial()
+        {
+            string nome = Unico("Busca");
+            var n = await Incluir(nome, "Razao Social " + nome.Replace("Busca", "Achada"), new[] { "A" });
+            string outra = Unico("Fora");
+            await Incluir(outra, "Razao " + outra, new[] { "A" });
+            await Buscar(n, nome.Substring(6));
+            Assert.Equal(new[] { nome }, Coluna(n.Html, 0));
+            await Buscar(n, "Achada " + nome.Substring(6));
+            Assert.Equal(new[] { nome }, Coluna(n.Html, 0));
+        }
+
+        [Fact]
+        public async Task ListaAtivasPorNomeFantasiaComPaginasEOrdenacaoPorColuna()
+        {
+            string marca = Guid.NewGuid().ToString("N").Substring(0, 6);
+            Navegador.Consultar("update tb_associada set fg_excluido = 1 where ds_nome_fantasia like '!%'");
+            for (int i = 0; i < 12; i++)
+                Navegador.Consultar($"insert into tb_associada (ds_nome_fantasia, ds_razao_social, ds_area, fg_excluido) values ('!{marca} {i:00}', '!{marca} {11 - i:00}', 'A', {(i == 3 ? 1 : 0)})");
+            var n = new Navegador();
+            await n.Entrar();
+            await n.Abrir("Admin/AdminAssociada.aspx");
+            Assert.Equal(Enumerable.Range(0, 11).Where(i => i != 3).Select(i => $"!{marca} {i:00}"), Coluna(n.Html, 0).Take(10));
+            await n.Postar("grdAssociados", argumento: "Sort$ds_razao_social");
+            Assert.Equal(new[] { $"!{marca} 00", $"!{marca} 11" }, new[] { Coluna(n.Html, 1)[0], Coluna(n.Html, 0)[0] });
+            await n.Postar("grdAssociados", argumento: "Page$2");
+            Assert.Equal(new[] { $"!{marca} 11", $"!{marca} 00" }, new[] { Coluna(n.Html, 1)[0], Coluna(n.Html, 0)[0] });
+            Navegador.Consultar("update tb_associada set fg_excluido = 1 where ds_nome_fantasia like '!%'");
+        }
+
+        [Fact]
+        public async Task CancelarNaoGravaNada()
+        {
+            string nome = Unico("Cancelada");
+            var n = new Navegador();
+            await n.Entrar();
+            await n.Abrir("Admin/AdminAssociada.aspx");
+            await n.Postar("btnIncluir");
+            await n.Postar("btnCancelar", new Dictionary<string, string> { ["txtNomeFantasia"] = nome, ["txtRazaoSocial"] = nome });
+            Assert.Contains("id=\"grdAssociados\"", n.Html);
+            Assert.Equal("0", Navegador.Consultar($"select count(*) from tb_associada where ds_nome_fantasia = '{nome}'"));
+        }
+
+        [Fact]
+        public async Task DddQueNaoENumeroMostraOErroENaoGrava()
+        {
+            string nome = Unico("DddErrado");
+            var n = await Incluir(nome, "Razao " + nome, new[] { "A" }, ddd: "ab");
+            Assert.Contains("Houve o seguinte erro ao inserir a nova empresa", n.Html);
+            Assert.Equal("0", Navegador.Consultar($"select count(*) from tb_associada where ds_nome_fantasia = '{nome}'"));
+        }
+    }
+}

@@ -90,7 +90,7 @@
             <asp:Label ID="Label9" runat="server" Text="Data do último Aditamento:"></asp:Label>
             <asp:TextBox ID="txtDataAditamento" runat="server" Width="80px"></asp:TextBox>
             <asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtDataAditamento"
-                ErrorMessage="Data inválida! Formato válido: dd/mm/aaaa" ValidationExpression="([0-2][0-9]|[3][0-1])\/(0[0-9]|[1][0-2])\/([12][0-9][0-9][0-9])">*</asp:RegularExpressionValidator>
+                ErrorMessage="Data inválida! Formato válido: mm/aaaa" ValidationExpression="(0[0-9]|[1][0-2])\/([12][0-9][0-9][0-9])">*</asp:RegularExpressionValidator>
             <br />
             <asp:Label ID="Label10" runat="server" Text="Arquivo Anexo:"></asp:Label>
             <asp:Label ID="lblArquivo" runat="server" Text="Atual: !Vazio!"></asp:Label>
@@ -101,7 +101,7 @@
         <asp:Panel ID="Panel4" runat="server" BorderColor="#C04000" BackColor="#FFFFC0" BorderStyle="Solid"
             BorderWidth="1px" Visible="False">
             <asp:Button ID="Button3" runat="server" OnClick="Button3_Click" Text="Confirmar" /><asp:Button
-                ID="Button4" runat="server" OnClick="Button4_Click" Text="Cancelar" />
+                ID="Button4" runat="server" OnClick="Button4_Click" Text="Cancelar" CausesValidation="False" />
         </asp:Panel>
         <asp:AccessDataSource ID="AccessDataSource1" runat="server" DataFile="~/BancoDados/CYVENEX.MDB"
             SelectCommand="SELECT [cd_ingrediente], [cd_cas], [ds_nome_ifra], [ind_recomendacao], [dt_alteracao], [ds_nome_inci], ds_nome_ifra_ordena FROM [tb_ingrediente] WHERE fg_excluido = 0 ORDER BY ds_nome_ifra_ordena">

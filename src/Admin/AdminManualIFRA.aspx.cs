@@ -160,7 +160,7 @@ namespace Cyvenex.Admin
                 }
                 else if (txtDataAditamento.Text != "")
                 {
-                    strSQL = strSQL + "dt_ultimo_aditamento = '" + EscaparAspas(txtDataAditamento.Text) + "'";
+                    strSQL = strSQL + "dt_ultimo_aditamento = '01/" + EscaparAspas(txtDataAditamento.Text) + "'";
                 }
                 else
                 {
@@ -221,7 +221,7 @@ namespace Cyvenex.Admin
         {
             if (e.CommandName == "Editar")
             {
-                intCodigoIngrediente = Convert.ToInt32(e.CommandArgument);
+                intCodigoIngrediente = Convert.ToInt32(GridView1.DataKeys[Convert.ToInt32(e.CommandArgument)].Value);
                 AccessDataSource1.SelectCommand = "SELECT cd_cas, ds_nome_inci, ds_nome_ifra, ds_nome_ifra_ordena, ind_recomendacao, ds_sinonimos, ds_produto, dt_ultimo_aditamento, ds_arquivo, dt_alteracao FROM tb_ingrediente WHERE (cd_ingrediente = " + intCodigoIngrediente.ToString() + ")";
                 System.Data.DataView dv = (System.Data.DataView)AccessDataSource1.Select(new System.Web.UI.DataSourceSelectArguments(""));
                 System.Data.DataTable dt = dv.Table;
@@ -242,7 +242,7 @@ namespace Cyvenex.Admin
             }
             else if (e.CommandName == "Excluir")
             {
-                AccessDataSource1.UpdateCommand = "UPDATE tb_ingrediente SET dt_alteracao = '" + DateTime.Now.ToString("dd/MM/yyyy HH:mm") + "', fg_excluido = 1 WHERE (cd_ingrediente = " + Convert.ToInt32(e.CommandArgument).ToString() + ")";
+                AccessDataSource1.UpdateCommand = "UPDATE tb_ingrediente SET dt_alteracao = '" + DateTime.Now.ToString("dd/MM/yyyy HH:mm") + "', fg_excluido = 1 WHERE (cd_ingrediente = " + Convert.ToInt32(GridView1.DataKeys[Convert.ToInt32(e.CommandArgument)].Value).ToString() + ")";
                 AccessDataSource1.Update();
                 Button1_Click(null, null);
             }

@@ -28,10 +28,9 @@ namespace Cyvenex.Tests
         public static string Unico(string prefixo) => prefixo + " " + Guid.NewGuid().ToString("N").Substring(0, 8);
 
         /// <summary>O alvo do __doPostBack do comando (Editar, Excluir) na linha da grade que mostra o texto.</summary>
-        public static string Comando(string html, string texto, string comando)
+        public static string Comando(Navegador n, string texto, string comando)
         {
-            string linha = Regex.Matches(html, "<tr>.*?</tr>", RegexOptions.Singleline).Select(m => m.Value).First(l => l.Contains(">" + texto + "<"));
-            return Regex.Match(linha, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;&#39;\\)\">" + comando + "<").Groups[1].Value;
+            return Regex.Match(n.Linha(">" + texto + "<"), "__doPostBack\\(&#39;([^&]*)&#39;,&#39;&#39;\\)\">" + comando + "<").Groups[1].Value;
         }
 
         private static string[] Coluna(string html, int coluna) =>
@@ -60,7 +59,7 @@ namespace Cyvenex.Tests
             var n = await Incluir(nome, "Razao " + nome, new[] { "F", "PQA" });
             Navegador.Consultar($"update tb_associada set dt_alteracao = '2001-01-01' where ds_nome_fantasia = '{nome}'");
             await Buscar(n, nome);
-            await n.Postar(Comando(n.Html, nome, "Editar"), argumento: "");
+            await n.Postar(Comando(n, nome, "Editar"), argumento: "");
             Assert.Equal(nome, n.Campo("txtNomeFantasia"));
             Assert.Contains("01/01/2001", n.Html);
             Assert.Equal(new[] { false, true, false, true }, Enumerable.Range(0, 4).Select(i => n.Campo("cblArea$" + i, "checked") != null));
@@ -75,7 +74,7 @@ namespace Cyvenex.Tests
             string nome = Unico("Exclusao");
             var n = await Incluir(nome, "Razao " + nome, new[] { "A" });
             await Buscar(n, nome);
-            await n.Postar(Comando(n.Html, nome, "Excluir"), argumento: "");
+            await n.Postar(Comando(n, nome, "Excluir"), argumento: "");
             Assert.Contains("Empresa associada " + nome + " exclu", n.Html);
             await Buscar(n, nome);
             Assert.DoesNotContain(nome, Coluna(n.Html, 0));

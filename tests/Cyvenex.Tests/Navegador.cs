@@ -71,6 +71,10 @@ namespace Cyvenex.Tests
         public string Campo(string nome, string atributo = "value") =>
             Atributos(Regex.Match(Html, "<input[^>]*name=\"" + Regex.Escape(nome) + "\"[^>]*>").Value).GetValueOrDefault(atributo);
 
+        /// <summary>A primeira linha (tr) de tabela da página aberta que contém o texto.</summary>
+        public string Linha(string texto) =>
+            Regex.Matches(Html, "<tr>.*?</tr>", RegexOptions.Singleline).Select(m => m.Value).First(l => l.Contains(texto));
+
         public async Task Entrar()
         {
             var config = XDocument.Load(Path.Combine(Raiz, "src", "Web.config"));

@@ -22,6 +22,14 @@ namespace Cyvenex.Stubs
             };
         }
 
+        // Mono's SqlDataSourceView.LoadViewState restores the select parameters into a collection
+        // that it has not created yet (NullReferenceException on postback): create it first.
+        protected override void LoadViewState(object savedState)
+        {
+            ParameterCollection parametros = SelectParameters;
+            base.LoadViewState(savedState);
+        }
+
         protected override SqlDataSourceView CreateDataSourceView(string viewName)
         {
             return new SqlDataSourceView(this, viewName, Context);

@@ -31,9 +31,9 @@ namespace Cyvenex.Tests
 
         private static Task Buscar(Navegador n, string texto) => n.Postar("Button1", new Dictionary<string, string> { ["TextBox1"] = texto });
 
-        private static string Botao(Navegador n, string texto, string alt) => Regex.Match(n.Linha(texto), "name=\"([^\"]*)\"[^>]*alt=\"" + alt + "\"").Groups[1].Value;
+        public static string Botao(Navegador n, string texto, string alt) => Regex.Match(n.Linha(texto), "name=\"([^\"]*)\"[^>]*alt=\"" + alt + "\"").Groups[1].Value;
 
-        private static string[] Coluna(Navegador n, int coluna) =>
+        public static string[] Coluna(Navegador n, int coluna) =>
             Regex.Matches(Regex.Match(n.Html, "id=\"GridView1\".*?</table>", RegexOptions.Singleline).Value, "<tr>(.*?)</tr>", RegexOptions.Singleline)
                 .Select(m => Regex.Matches(m.Groups[1].Value, "<td[^>]*>(.*?)</td>", RegexOptions.Singleline)).Where(c => c.Count > 3)
                 .Select(c => c[coluna].Groups[1].Value).ToArray();

@@ -10,7 +10,7 @@ namespace Cyvenex.Tests
     public class AdminAssociadaTests
     {
         /// <summary>Entra, abre Admin/AdminAssociada.aspx e inclui uma empresa pela página; devolve o navegador na lista.</summary>
-        public static async Task<Navegador> Incluir(string nomeFantasia, string razaoSocial, string[] areas, string ddd = "11", byte[] logo = null)
+        internal static async Task<Navegador> Incluir(string nomeFantasia, string razaoSocial, string[] areas, string ddd = "11", byte[] logo = null)
         {
             var n = new Navegador();
             await n.Entrar();
@@ -23,12 +23,12 @@ namespace Cyvenex.Tests
             return n;
         }
 
-        public static Task Buscar(Navegador n, string texto) => n.Postar("btnBuscar", new Dictionary<string, string> { ["txtBusca"] = texto });
+        internal static Task Buscar(Navegador n, string texto) => n.Postar("btnBuscar", new Dictionary<string, string> { ["txtBusca"] = texto });
 
-        public static string Unico(string prefixo) => prefixo + " " + Guid.NewGuid().ToString("N").Substring(0, 8);
+        internal static string Unico(string prefixo) => prefixo + " " + Guid.NewGuid().ToString("N").Substring(0, 8);
 
         /// <summary>O alvo do __doPostBack do comando (Editar, Excluir) na linha da grade que mostra o texto.</summary>
-        public static string Comando(Navegador n, string texto, string comando)
+        internal static string Comando(Navegador n, string texto, string comando)
         {
             return Regex.Match(n.Linha(">" + texto + "<"), "__doPostBack\\(&#39;([^&]*)&#39;,&#39;&#39;\\)\">" + comando + "<").Groups[1].Value;
         }

@@ -10,10 +10,10 @@ namespace Cyvenex.Tests
 {
     public class AdminManualIFRATests
     {
-        public static readonly byte[] Pdf = { 37, 80, 68, 70, 45, 49, 46, 52, 10, 37, 1, 2, 3 };
+        internal static readonly byte[] Pdf = { 37, 80, 68, 70, 45, 49, 46, 52, 10, 37, 1, 2, 3 };
 
         /// <summary>Entra, abre Admin/AdminManualIFRA.aspx e inclui um ingrediente pela página (Incluir, Confirmar).</summary>
-        public static async Task<Navegador> Incluir(string nomeIfra, string data = "", string arquivo = null, string cas = "1-2-3", string ordena = null)
+        internal static async Task<Navegador> Incluir(string nomeIfra, string data = "", string arquivo = null, string cas = "1-2-3", string ordena = null)
         {
             var n = new Navegador();
             await n.Entrar();
@@ -27,13 +27,13 @@ namespace Cyvenex.Tests
             return n;
         }
 
-        public static string Mdb(string colunas, string nomeIfra) => Navegador.ConsultarMdb($"select {colunas} from tb_ingrediente where ds_nome_ifra = '{nomeIfra}'");
+        internal static string Mdb(string colunas, string nomeIfra) => Navegador.ConsultarMdb($"select {colunas} from tb_ingrediente where ds_nome_ifra = '{nomeIfra}'");
 
         private static Task Buscar(Navegador n, string texto) => n.Postar("Button1", new Dictionary<string, string> { ["TextBox1"] = texto });
 
-        public static string Botao(Navegador n, string texto, string alt) => Regex.Match(n.Linha(texto), "name=\"([^\"]*)\"[^>]*alt=\"" + alt + "\"").Groups[1].Value;
+        internal static string Botao(Navegador n, string texto, string alt) => Regex.Match(n.Linha(texto), "name=\"([^\"]*)\"[^>]*alt=\"" + alt + "\"").Groups[1].Value;
 
-        public static string[] Coluna(Navegador n, int coluna) =>
+        internal static string[] Coluna(Navegador n, int coluna) =>
             Regex.Matches(Regex.Match(n.Html, "id=\"GridView1\".*?</table>", RegexOptions.Singleline).Value, "<tr>(.*?)</tr>", RegexOptions.Singleline)
                 .Select(m => Regex.Matches(m.Groups[1].Value, "<td[^>]*>(.*?)</td>", RegexOptions.Singleline)).Where(c => c.Count > 3)
                 .Select(c => c[coluna].Groups[1].Value).ToArray();
@@ -117,6 +117,7 @@ namespace Cyvenex.Tests
             await n.Entrar();
             await n.Abrir("Admin/AdminManualIFRA.aspx");
             await n.Postar("Button2");
+            Assert.Null(n.Campo("Button4", "onclick"));
             await n.Postar("Button4", new Dictionary<string, string> { ["txtNomeIfra"] = nome });
             Assert.Contains("id=\"GridView1\"", n.Html);
             Assert.DoesNotContain("id=\"txtNomeIfra\"", n.Html);

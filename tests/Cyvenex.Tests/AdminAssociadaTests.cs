@@ -33,11 +33,6 @@ namespace Cyvenex.Tests
             return Regex.Match(n.Linha(">" + texto + "<"), "__doPostBack\\(&#39;([^&]*)&#39;,&#39;&#39;\\)\">" + comando + "<").Groups[1].Value;
         }
 
-        private static string[] Coluna(string html, int coluna) =>
-            Regex.Matches(Regex.Match(html, "id=\"grdAssociados\".*?</table>", RegexOptions.Singleline).Value, "<tr>(.*?)</tr>", RegexOptions.Singleline)
-                .Select(m => Regex.Matches(m.Groups[1].Value, "<td[^>]*>(.*?)</td>", RegexOptions.Singleline)).Where(c => c.Count > coluna)
-                .Select(c => c[coluna].Groups[1].Value).ToArray();
-
         [Fact]
         public async Task IncluirGravaSegmentosDddELogotipoEListaAEmpresa()
         {
@@ -46,7 +41,7 @@ namespace Cyvenex.Tests
             var n = await Incluir(nome, "Razao " + nome, new[] { "A", "OE" }, logo: logo);
             Assert.Contains("Associada " + nome + " inclu", n.Html);
             await Buscar(n, nome);
-            Assert.Equal(new[] { nome }, Coluna(n.Html, 0));
+            Assert.Equal(new[] { nome }, n.Coluna("grdAssociados", 0));
             Assert.Equal("A|OE|\t11\t" + nome + ".png\t0", Navegador.Consultar($"select ds_area, ds_ddd_fone_1, ds_url_logo, fg_excluido from tb_associada where ds_nome_fantasia = '{nome}'"));
             await n.Abrir("Upload/" + Uri.EscapeDataString(nome) + ".png");
             Assert.Equal(logo, await n.Resposta.Content.ReadAsByteArrayAsync());
@@ -77,7 +72,7 @@ namespace Cyvenex.Tests
             await n.Postar(Comando(n, nome, "Excluir"), argumento: "");
             Assert.Contains("Empresa associada " + nome + " exclu", n.Html);
             await Buscar(n, nome);
-            Assert.DoesNotContain(nome, Coluna(n.Html, 0));
+            Assert.DoesNotContain(nome, n.Coluna("grdAssociados", 0));
             Assert.Equal("1", Navegador.Consultar($"select fg_excluido from tb_associada where ds_nome_fantasia = '{nome}'"));
         }
 
@@ -89,9 +84,9 @@ namespace Cyvenex.Tests
             string outra = Unico("Fora");
             await Incluir(outra, "Razao " + outra, new[] { "A" });
             await Buscar(n, nome.Substring(6));
-            Assert.Equal(new[] { nome }, Coluna(n.Html, 0));
+            Assert.Equal(new[] { nome }, n.Coluna("grdAssociados", 0));
             await Buscar(n, "Achada " + nome.Substring(6));
-            Assert.Equal(new[] { nome }, Coluna(n.Html, 0));
+            Assert.Equal(new[] { nome }, n.Coluna("grdAssociados", 0));
         }
 
         [Fact]
@@ -104,11 +99,11 @@ namespace Cyvenex.Tests
             var n = new Navegador();
             await n.Entrar();
             await n.Abrir("Admin/AdminAssociada.aspx");
-            Assert.Equal(Enumerable.Range(0, 11).Where(i => i != 3).Select(i => $"!{marca} {i:00}"), Coluna(n.Html, 0).Take(10));
+            Assert.Equal(Enumerable.Range(0, 11).Where(i => i != 3).Select(i => $"!{marca} {i:00}"), n.Coluna("grdAssociados", 0).Take(10));
             await n.Postar("grdAssociados", argumento: "Sort$ds_razao_social");
-            Assert.Equal(new[] { $"!{marca} 00", $"!{marca} 11" }, new[] { Coluna(n.Html, 1)[0], Coluna(n.Html, 0)[0] });
+            Assert.Equal(new[] { $"!{marca} 00", $"!{marca} 11" }, new[] { n.Coluna("grdAssociados", 1)[0], n.Coluna("grdAssociados", 0)[0] });
             await n.Postar("grdAssociados", argumento: "Page$2");
-            Assert.Equal(new[] { $"!{marca} 11", $"!{marca} 00" }, new[] { Coluna(n.Html, 1)[0], Coluna(n.Html, 0)[0] });
+            Assert.Equal(new[] { $"!{marca} 11", $"!{marca} 00" }, new[] { n.Coluna("grdAssociados", 1)[0], n.Coluna("grdAssociados", 0)[0] });
             Navegador.Consultar("update tb_associada set fg_excluido = 1 where ds_nome_fantasia like '!%'");
         }
 

@@ -33,10 +33,7 @@ namespace Cyvenex.Tests
 
         internal static string Botao(Navegador n, string texto, string alt) => Regex.Match(n.Linha(texto), "name=\"([^\"]*)\"[^>]*alt=\"" + alt + "\"").Groups[1].Value;
 
-        internal static string[] Coluna(Navegador n, int coluna) =>
-            Regex.Matches(Regex.Match(n.Html, "id=\"GridView1\".*?</table>", RegexOptions.Singleline).Value, "<tr>(.*?)</tr>", RegexOptions.Singleline)
-                .Select(m => Regex.Matches(m.Groups[1].Value, "<td[^>]*>(.*?)</td>", RegexOptions.Singleline)).Where(c => c.Count > 3)
-                .Select(c => c[coluna].Groups[1].Value).ToArray();
+        internal static string[] Coluna(Navegador n, int coluna) => n.Coluna("GridView1", coluna);
 
         [Fact]
         public async Task IncluirGravaODataDoAditamentoEOArquivoNaPastaDeUpload()

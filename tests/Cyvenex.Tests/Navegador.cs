@@ -75,6 +75,12 @@ namespace Cyvenex.Tests
         public string Linha(string texto) =>
             Regex.Matches(Html, "<tr>.*?</tr>", RegexOptions.Singleline).Select(m => m.Value).First(l => l.Contains(texto));
 
+        /// <summary>Os textos de uma coluna das linhas de dados (mais de três células) da grade de id dado.</summary>
+        public string[] Coluna(string grade, int coluna) =>
+            Regex.Matches(Regex.Match(Html, "id=\"" + grade + "\".*?</table>", RegexOptions.Singleline).Value, "<tr>(.*?)</tr>", RegexOptions.Singleline)
+                .Select(m => Regex.Matches(m.Groups[1].Value, "<td[^>]*>(.*?)</td>", RegexOptions.Singleline)).Where(c => c.Count > 3)
+                .Select(c => c[coluna].Groups[1].Value).ToArray();
+
         public async Task Entrar()
         {
             var config = XDocument.Load(Path.Combine(Raiz, "src", "Web.config"));

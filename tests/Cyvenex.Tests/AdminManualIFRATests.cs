@@ -29,7 +29,8 @@ namespace Cyvenex.Tests
 
         internal static string Mdb(string colunas, string nomeIfra) => Navegador.ConsultarMdb($"select {colunas} from tb_ingrediente where ds_nome_ifra = '{nomeIfra}'");
 
-        private static Task Buscar(Navegador n, string texto) => n.Postar("Button1", new Dictionary<string, string> { ["TextBox1"] = texto });
+        /// <summary>Busca (Button1, TextBox1): a mesma nas páginas de administração e pública do manual.</summary>
+        internal static Task Buscar(Navegador n, string texto) => n.Postar("Button1", new Dictionary<string, string> { ["TextBox1"] = texto });
 
         internal static string Botao(Navegador n, string texto, string alt) => Regex.Match(n.Linha(texto), "name=\"([^\"]*)\"[^>]*alt=\"" + alt + "\"").Groups[1].Value;
 

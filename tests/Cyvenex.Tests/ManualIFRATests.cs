@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
@@ -15,7 +14,7 @@ namespace Cyvenex.Tests
             return n;
         }
 
-        private static Task Buscar(Navegador n, string texto) => n.Postar("Button1", new Dictionary<string, string> { ["TextBox1"] = texto });
+        private static Task Buscar(Navegador n, string texto) => AdminManualIFRATests.Buscar(n, texto);
 
         private static string[] Nomes(Navegador n) => AdminManualIFRATests.Coluna(n, 2);
 
@@ -79,7 +78,7 @@ namespace Cyvenex.Tests
         {
             string nome = AdminAssociadaTests.Unico("Excluido");
             var admin = await AdminManualIFRATests.Incluir(nome);
-            await admin.Postar("Button1", new Dictionary<string, string> { ["TextBox1"] = nome });
+            await Buscar(admin, nome);
             await admin.Postar(AdminManualIFRATests.Botao(admin, nome, "Apagar"));
             var n = await Manual();
             await Buscar(n, nome);

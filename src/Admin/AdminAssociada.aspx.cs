@@ -60,7 +60,7 @@ namespace Cyvenex.Admin
             if (!string.IsNullOrEmpty(txtBusca.Text))
             {
                 _camposBusca= new List<string> { "ds_nome_fantasia", "ds_razao_social" };
-                strBusca = txtBusca.Text.Replace("'", " ").Replace("\"", "").Replace(";", "");
+                strBusca = txtBusca.Text.Replace("\"", "").Replace(";", "");
             }
 
             List<Cyvenex.DataModel.EmpresaAssociada> listaAssociados = new EmpresaAssociadaBO(Util.CyvenexConnectionString).ObterEmpresasAssociadas(
@@ -81,7 +81,8 @@ namespace Cyvenex.Admin
 
         protected void btnConfirmar_Click(object sender, EventArgs e)
         {
-            GravarAssociado();
+            if (!GravarAssociado())
+                return;
             LimparCampos();
             HabilitarEdicaoAssociado(false);
             Acao = Action.Read;
@@ -211,7 +212,7 @@ namespace Cyvenex.Admin
             }
         }
 
-        private void GravarAssociado()
+        private bool GravarAssociado()
         {
             try
             {
@@ -232,6 +233,7 @@ namespace Cyvenex.Admin
                     ExibirMensagem("Associada " + _empresa.ds_nome_fantasia + " atualizada com sucesso!");
                     BindGrid();
                 }
+                return true;
             }
             catch (Exception ex)
             {
@@ -243,7 +245,7 @@ namespace Cyvenex.Admin
                 {
                     ExibirMensagem("Houve o seguinte erro ao atualizar empresa: " + ex.Message);                           
                 }
-
+                return false;
             }
         }
 
@@ -258,9 +260,9 @@ namespace Cyvenex.Admin
             {
                 if (cblArea.Items[t].Selected)
                 {
-                    strAreaAssociada.Append(cblArea.Items[t].Value);
-                    if (strAreaAssociada.Length > 0 && t < (cblArea.Items.Count - 1))
+                    if (strAreaAssociada.Length > 0)
                         strAreaAssociada.Append(sep);
+                    strAreaAssociada.Append(cblArea.Items[t].Value);
                 }
             }
 
@@ -286,12 +288,16 @@ namespace Cyvenex.Admin
 
             if (fupArquivo.HasFile && !string.IsNullOrEmpty(fupArquivo.FileName))
             {
+                string extensao = Path.GetExtension(fupArquivo.FileName).ToLowerInvariant();
+                if (!new[] { ".gif", ".jpg", ".jpeg", ".png" }.Contains(extensao))
+                    throw new Exception("O logotipo deve ser uma imagem gif, jpg ou png.");
+
                 string caminhoApp = CaminhoArquivoUpload;
                 DirectoryInfo diretorioUpload = new DirectoryInfo(caminhoApp);
                 if (!diretorioUpload.Exists)
                     diretorioUpload.Create();
 
-                string nomeArquivo = Path.GetFileName(fupArquivo.FileName);
+                string nomeArquivo = Guid.NewGuid().ToString("N") + extensao;
                 fupArquivo.SaveAs(Path.Combine(diretorioUpload.FullName, nomeArquivo));
                 _empresa.ds_url_logo = nomeArquivo;                
             }

@@ -128,6 +128,11 @@ namespace Cyvenex.Admin
         {
             if (fupArquivo.FileName.ToString().Trim() != "")
             {
+                if (!System.IO.Path.GetExtension(fupArquivo.FileName).Equals(".pdf", StringComparison.OrdinalIgnoreCase))
+                {
+                    ExibirMensagem("O arquivo anexo deve ser um PDF.");
+                    return;
+                }
                 if (System.IO.File.Exists(CaminhoArquivoUpload + System.IO.Path.GetFileName(fupArquivo.FileName)))
                 {
                     System.IO.File.Delete(CaminhoArquivoUpload + System.IO.Path.GetFileName(fupArquivo.FileName));

@@ -10,7 +10,7 @@ namespace Cyvenex.Tests
     public class AdminAssociadaTests
     {
         /// <summary>Entra, abre Admin/AdminAssociada.aspx e inclui uma empresa pela página; devolve o navegador na lista.</summary>
-        internal static async Task<Navegador> Incluir(string nomeFantasia, string razaoSocial, string[] areas, string ddd = "11", byte[] logo = null)
+        internal static async Task<Navegador> Incluir(string nomeFantasia, string razaoSocial, string[] areas, string ddd = "11", byte[] logo = null, string arquivo = "logo.png")
         {
             var n = new Navegador();
             await n.Entrar();
@@ -19,7 +19,7 @@ namespace Cyvenex.Tests
             var campos = new Dictionary<string, string> { ["txtNomeFantasia"] = nomeFantasia, ["txtRazaoSocial"] = razaoSocial, ["txtDddTelefone1"] = ddd, ["txtTelefone1"] = "5555-0000", ["txtSite"] = "http://exemplo.com.br" };
             string[] codigos = { "A", "F", "OE", "PQA" };
             foreach (var area in areas) campos["cblArea$" + Array.IndexOf(codigos, area)] = area;
-            await n.Postar("btnConfirmar", campos, arquivoCampo: logo == null ? null : "fupArquivo", arquivoNome: nomeFantasia + ".png", arquivo: logo);
+            await n.Postar("btnConfirmar", campos, arquivoCampo: logo == null ? null : "fupArquivo", arquivoNome: arquivo, arquivo: logo);
             return n;
         }
 
@@ -36,14 +36,17 @@ namespace Cyvenex.Tests
         [Fact]
         public async Task IncluirGravaSegmentosDddELogotipoEListaAEmpresa()
         {
-            string nome = Unico("Inclusao");
+            string nome = Unico("Inclusao"), outra = Unico("Mesmo Arquivo");
             var logo = new byte[] { 137, 80, 78, 71, 1, 2, 3 };
             var n = await Incluir(nome, "Razao " + nome, new[] { "A", "OE" }, logo: logo);
             Assert.Contains("Associada " + nome + " inclu", n.Html);
+            await Incluir(outra, "Razao " + outra, new[] { "F" }, logo: new byte[] { 137, 80, 78, 71, 9 });
             await Buscar(n, nome);
             Assert.Equal(new[] { nome }, n.Coluna("grdAssociados", 0));
-            Assert.Equal("A|OE|\t11\t" + nome + ".png\t0", Navegador.Consultar($"select ds_area, ds_ddd_fone_1, ds_url_logo, fg_excluido from tb_associada where ds_nome_fantasia = '{nome}'"));
-            await n.Abrir("Upload/" + Uri.EscapeDataString(nome) + ".png");
+            Assert.Equal("A|OE\t11\t0", Navegador.Consultar($"select ds_area, ds_ddd_fone_1, fg_excluido from tb_associada where ds_nome_fantasia = '{nome}'"));
+            string arquivo = Navegador.Consultar($"select ds_url_logo from tb_associada where ds_nome_fantasia = '{nome}'");
+            Assert.EndsWith(".png", arquivo);
+            await n.Abrir("Upload/" + arquivo);
             Assert.Equal(logo, await n.Resposta.Content.ReadAsByteArrayAsync());
         }
 
@@ -121,12 +124,18 @@ namespace Cyvenex.Tests
         }
 
         [Fact]
-        public async Task DddQueNaoENumeroMostraOErroENaoGrava()
+        public async Task ErroAoGravarMostraAMensagemMantemOFormularioENaoGrava()
         {
-            string nome = Unico("DddErrado");
+            string nome = Unico("DddErrado"), texto = Unico("LogoTexto");
             var n = await Incluir(nome, "Razao " + nome, new[] { "A" }, ddd: "ab");
             Assert.Contains("Houve o seguinte erro ao inserir a nova empresa", n.Html);
+            Assert.Equal(nome, n.Campo("txtNomeFantasia"));
             Assert.Equal("0", Navegador.Consultar($"select count(*) from tb_associada where ds_nome_fantasia = '{nome}'"));
+            await n.Postar("btnConfirmar", new Dictionary<string, string> { ["txtDddTelefone1"] = "21" });
+            Assert.Equal("21", Navegador.Consultar($"select ds_ddd_fone_1 from tb_associada where ds_nome_fantasia = '{nome}'"));
+            n = await Incluir(texto, "Razao " + texto, new[] { "A" }, logo: new byte[] { 65 }, arquivo: "logo.txt");
+            Assert.Contains("O logotipo deve ser uma imagem gif, jpg ou png.", n.Html);
+            Assert.Equal("0", Navegador.Consultar($"select count(*) from tb_associada where ds_nome_fantasia = '{texto}'"));
         }
     }
 }

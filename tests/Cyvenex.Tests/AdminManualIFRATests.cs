@@ -45,6 +45,10 @@ namespace Cyvenex.Tests
             Assert.Equal(Pdf, File.ReadAllBytes(Path.Combine(Navegador.Raiz, "src", "Upload", arquivo)));
             await Buscar(n, nome);
             Assert.Equal(new[] { nome }, Coluna(n, 2));
+            n = await Incluir(nome + " Texto", arquivo: nome + ".txt");
+            Assert.Contains("O arquivo anexo deve ser um PDF.", n.Html);
+            Assert.Equal(nome + " Texto", n.Campo("txtNomeIfra"));
+            Assert.Equal("0", Mdb("count(*)", nome + " Texto"));
         }
 
         [Fact]

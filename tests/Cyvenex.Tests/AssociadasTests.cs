@@ -22,11 +22,12 @@ namespace Cyvenex.Tests
         {
             string b = AdminAssociadaTests.Unico("Lista B"), a = b.Replace("Lista B", "Lista A");
             string idB = await Incluir(b, "Razao " + b, "A"), idA = await Incluir(a, "Razao " + a, "A");
+            string logoA = Navegador.Consultar($"select ds_url_logo from tb_associada where cd_associada = {idA}");
             var n = new Navegador();
             await n.Abrir("Associadas.aspx");
             var nomes = Nomes(n.Html).ToList();
             Assert.True(nomes.IndexOf(a) >= 0 && nomes.IndexOf(a) < nomes.IndexOf(b));
-            Assert.Contains($"<a id=\"lnk_{idA}\" href=\"{Navegador.Site}AssociadasDetalhe.aspx?id={idA}\"><img src=\"{Navegador.Site}Upload/{a}.png\"", n.Html);
+            Assert.Contains($"<a id=\"lnk_{idA}\" href=\"{Navegador.Site}AssociadasDetalhe.aspx?id={idA}\"><img src=\"{Navegador.Site}Upload/{logoA}\"", n.Html);
             Assert.Contains($"<a href=\"{Navegador.Site}AssociadasDetalhe.aspx?id={idB}\">{b}</a>", n.Html);
         }
 

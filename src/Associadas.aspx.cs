@@ -92,7 +92,7 @@ namespace Cyvenex
             if (!string.IsNullOrEmpty(txtPesquisa.Text))
             {
                 camposPesquisa = new List<string>{ "ds_nome_fantasia", "ds_razao_social" };
-                pesquisa = txtPesquisa.Text.Replace("'", " ").Replace("\"", "").Replace(";", "");
+                pesquisa = txtPesquisa.Text.Replace("\"", "").Replace(";", "");
             }
             _associadas = new EmpresaAssociadaBO(Util.CyvenexConnectionString).ObterEmpresasAssociadas(null, camposPesquisa, pesquisa, OrdenarPor, false);
         }
@@ -149,7 +149,7 @@ namespace Cyvenex
                 html.Append("<a href=\"");
                 html.Append(paginaDestino + _associadas[i].cd_associada.Value);
                 html.Append("\">");
-                html.Append(_associadas[i].ds_nome_fantasia);
+                html.Append(Server.HtmlEncode(_associadas[i].ds_nome_fantasia));
                 html.Append("</a>");
                 html.Append("</li>");
                 html.Append("</ul>");

@@ -46,8 +46,8 @@ namespace Cyvenex
         /// </summary>
         private void PrencherCamposAssociado(EmpresaAssociada _associada)
         {
-            lblRazaoSocial.Text = _associada.ds_razao_social;
-            lblNomeFantasia.Text = _associada.ds_nome_fantasia;
+            lblRazaoSocial.Text = Server.HtmlEncode(_associada.ds_razao_social);
+            lblNomeFantasia.Text = Server.HtmlEncode(_associada.ds_nome_fantasia);
             lblEndereco1.Text = _associada.ds_endereco_1;
             lblEndereco2.Text = _associada.ds_endereco_2;
             // Area codes are nullable ints, so a missing code shows as an empty label instead of a

@@ -16,7 +16,7 @@ namespace Cyvenex
         internal static string ConnectionStringCyvenexAssociadaMDB = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source= " + CaminhoArquivoCyvenexAssociadaMDB + ";Persist Security Info=False";
         internal static string CyvenexConnectionString = WebConfigurationManager.ConnectionStrings["CyvenexAdminMySql"].ConnectionString;
         internal static string CaminhoFisicoUpload = WebAppDir + @"Upload\";
-        internal static string GetUploadUrl = GetBaseUrl() + "Upload/";
+        internal static string GetUploadUrl { get { return GetBaseUrl() + "Upload/"; } }
         internal static string CaminhoArquivoUpload = System.Configuration.ConfigurationManager.AppSettings.Get("CaminhoArquivoUpload");
 
         internal static string GetBaseUrl()

@@ -83,7 +83,6 @@ namespace Cyvenex
 
         private void BuscarBotao(string strTexto)
         {
-            strTexto = strTexto.Replace("'", " ");
             strTexto = strTexto.Replace("\"", "");
             strTexto = strTexto.Replace(";", "");
 

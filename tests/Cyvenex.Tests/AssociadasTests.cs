@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Xunit;
@@ -15,12 +16,12 @@ namespace Cyvenex.Tests
         }
 
         private static string[] Nomes(string html) =>
-            Regex.Matches(Regex.Match(html, "id=\"lstEmpresas\".*?</table>", RegexOptions.Singleline).Value, "<a href=\"[^\"]*\">([^<]*)</a>").Select(m => m.Groups[1].Value).ToArray();
+            Regex.Matches(Regex.Match(html, "id=\"lstEmpresas\".*?</table>", RegexOptions.Singleline).Value, "<a href=\"[^\"]*\">([^<]*)</a>").Select(m => WebUtility.HtmlDecode(m.Groups[1].Value)).ToArray();
 
         [Fact]
         public async Task ListaAsAtivasPorNomeFantasiaComLogotipoELinkParaODetalhe()
         {
-            string b = AdminAssociadaTests.Unico("Lista B"), a = b.Replace("Lista B", "Lista A");
+            string b = AdminAssociadaTests.Unico("Lista B & Cia"), a = b.Replace("Lista B", "Lista A");
             string idB = await Incluir(b, "Razao " + b, "A"), idA = await Incluir(a, "Razao " + a, "A");
             string logoA = Navegador.Consultar($"select ds_url_logo from tb_associada where cd_associada = {idA}");
             var n = new Navegador();
@@ -28,7 +29,9 @@ namespace Cyvenex.Tests
             var nomes = Nomes(n.Html).ToList();
             Assert.True(nomes.IndexOf(a) >= 0 && nomes.IndexOf(a) < nomes.IndexOf(b));
             Assert.Contains($"<a id=\"lnk_{idA}\" href=\"{Navegador.Site}AssociadasDetalhe.aspx?id={idA}\"><img src=\"{Navegador.Site}Upload/{logoA}\"", n.Html);
-            Assert.Contains($"<a href=\"{Navegador.Site}AssociadasDetalhe.aspx?id={idB}\">{b}</a>", n.Html);
+            Assert.Contains($"<a href=\"{Navegador.Site}AssociadasDetalhe.aspx?id={idB}\">{WebUtility.HtmlEncode(b)}</a>", n.Html);
+            await n.Abrir("Associadas.aspx", "localhost:8080");
+            Assert.Contains($"<a id=\"lnk_{idA}\" href=\"http://localhost:8080/AssociadasDetalhe.aspx?id={idA}\"><img src=\"http://localhost:8080/Upload/{logoA}\"", n.Html);
         }
 
         [Fact]
@@ -62,12 +65,12 @@ namespace Cyvenex.Tests
         [Fact]
         public async Task DetalheMostraOsDadosEOsSegmentosMarcados()
         {
-            string nome = AdminAssociadaTests.Unico("Detalhe");
+            string nome = AdminAssociadaTests.Unico("Detalhe & Cia");
             string id = await Incluir(nome, "Razao " + nome, "F", "PQA");
             var n = new Navegador();
             await n.Abrir("AssociadasDetalhe.aspx?id=" + id);
-            Assert.Contains($"<span id=\"lblNomeFantasia\">{nome}</span>", n.Html);
-            Assert.Contains($"<span id=\"lblRazaoSocial\">Razao {nome}</span>", n.Html);
+            Assert.Contains($"<span id=\"lblNomeFantasia\">{WebUtility.HtmlEncode(nome)}</span>", n.Html);
+            Assert.Contains($"<span id=\"lblRazaoSocial\">Razao {WebUtility.HtmlEncode(nome)}</span>", n.Html);
             Assert.Contains("<span id=\"lblDddTelefone1\">11</span>", n.Html);
             Assert.Equal(new[] { false, true, false, true }, Enumerable.Range(0, 4).Select(i => n.Campo("cblArea$" + i, "checked") != null));
         }

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Net;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Xunit;
@@ -31,15 +32,15 @@ namespace Cyvenex.Tests
         }
 
         [Fact]
-        public async Task BuscaPeloNomeCasInciSinonimoEProdutoComAspasRetiradas()
+        public async Task BuscaPeloNomeCasInciSinonimoEProdutoComAspas()
         {
-            string nome = AdminAssociadaTests.Unico("Publica"), cas = nome.Substring(8);
+            string nome = AdminAssociadaTests.Unico("4'-Publica"), cas = nome.Substring(11);
             await AdminManualIFRATests.Incluir(nome, cas: cas);
             var n = await Manual();
-            foreach (var texto in new[] { nome, cas, "INCI " + nome, "Sinonimo " + nome, "Produto " + nome, "Publica'" + cas })
+            foreach (var texto in new[] { nome, cas, "INCI " + nome, "Sinonimo " + nome, "Produto " + nome })
             {
                 await Buscar(n, texto);
-                Assert.Equal(new[] { nome }, Nomes(n));
+                Assert.Equal(new[] { WebUtility.HtmlEncode(nome) }, Nomes(n));
             }
         }
 

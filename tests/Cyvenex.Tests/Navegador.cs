@@ -28,7 +28,8 @@ namespace Cyvenex.Tests
         public Uri Url { get; private set; }
         public HttpResponseMessage Resposta { get; private set; }
 
-        public Task<string> Abrir(string caminho) => Enviar(new HttpRequestMessage(HttpMethod.Get, caminho));
+        /// <summary>GET do caminho; com host, o pedido leva esse cabeçalho Host, como se o site fosse chamado por outro nome.</summary>
+        public Task<string> Abrir(string caminho, string host = null) => Enviar(new HttpRequestMessage(HttpMethod.Get, caminho) { Headers = { Host = host } });
 
         /// <summary>Clica num botão (submit ou imagem) ou, com argumento, dispara __doPostBack(alvo, argumento).</summary>
         public Task<string> Postar(string alvo, Dictionary<string, string> campos = null, string argumento = null, string arquivoCampo = null, string arquivoNome = null, byte[] arquivo = null)

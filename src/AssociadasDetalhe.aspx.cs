@@ -28,7 +28,7 @@ namespace Cyvenex
                 // Only the first row is shown, since cd_associada is the key and at most one row
                 // should match.
                 if (listaDeAssociados.Count > 0)
-                    PrencherCamposAssociado(listaDeAssociados[0]);
+                    PreencherCamposAssociado(listaDeAssociados[0]);
                 else
                     Response.Redirect(Util.GetBaseUrl() + "Associadas.aspx", true);
             }
@@ -44,7 +44,7 @@ namespace Cyvenex
         /// Copies one record into the labels and ticks the segment checkboxes whose values appear
         /// in ds_area.
         /// </summary>
-        private void PrencherCamposAssociado(EmpresaAssociada _associada)
+        private void PreencherCamposAssociado(EmpresaAssociada _associada)
         {
             lblRazaoSocial.Text = Server.HtmlEncode(_associada.ds_razao_social);
             lblNomeFantasia.Text = Server.HtmlEncode(_associada.ds_nome_fantasia);

@@ -33,7 +33,7 @@ namespace Cyvenex
             return bareUrl;
         }
 
-        internal static List<EmpresaAssociada> RetornoarListaAssociadasJson()
+        internal static List<EmpresaAssociada> RetornarListaAssociadasJson()
         {
             List<EmpresaAssociada> empresas = new List<EmpresaAssociada>();
             using (StreamReader sr = new StreamReader(WebAppDir + "abifraadmin.json"))

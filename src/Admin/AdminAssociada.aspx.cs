@@ -102,7 +102,7 @@ namespace Cyvenex.Admin
             if (e.CommandName.Equals("Editar"))
             {
                 List<Cyvenex.DataModel.EmpresaAssociada> _listaAssociada = new EmpresaAssociadaBO(Util.CyvenexConnectionString).ObterEmpresasAssociadas(_codigoAssociado, null, null, null, false);
-                PrencherCamposAssociado(_listaAssociada[0]);
+                PreencherCamposAssociado(_listaAssociada[0]);
                 HabilitarEdicaoAssociado(true);
                 Acao = Action.Update;
             }
@@ -131,7 +131,7 @@ namespace Cyvenex.Admin
             BuscarAssociados();
         }
 
-        private void PrencherCamposAssociado(Cyvenex.DataModel.EmpresaAssociada _associada)
+        private void PreencherCamposAssociado(Cyvenex.DataModel.EmpresaAssociada _associada)
         {
             CodAssociado = _associada.cd_associada.HasValue ? _associada.cd_associada.Value : 0;
             txtRazaoSocial.Text = _associada.ds_razao_social;

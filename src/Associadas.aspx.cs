@@ -132,15 +132,15 @@ namespace Cyvenex
             {
                 qtdLista += 1;
             }
-            int i2 = qtdLista / 3;
+            int qtdPorColuna = qtdLista / 3;
 
             for (int i = 0; i < _associadas.Count; i++)
             {
-                if (i > 0 && i % i2 == 0)
+                if (i > 0 && i % qtdPorColuna == 0)
                 {
                     html.Append("</td>");
                 }
-                if (i == 0 || i % i2 == 0)
+                if (i == 0 || i % qtdPorColuna == 0)
                 {
                     html.Append("<td width=\"230px\" align=\"top\">");
                 }

@@ -479,7 +479,7 @@ namespace Cyvenex.DataAccess
             string _andCmd = " And ";
             string _orCmd = " Or ";
             string _likeCmd = " Like CONCAT('%', ";
-            string _curlBracketCmd = ", '%') ";
+            string _closeLikeCmd = ", '%') ";
             string _orderByCmd = " Order By ";
             string _fgExcluido = (Convert.ToString(_fg_excluido ? 1 : 0) + " ");
 
@@ -552,15 +552,15 @@ namespace Cyvenex.DataAccess
                     if (!cmdSql.ToString().Contains(_whereCmd) && i == 0)
                         cmdColPesq.AppendLine(_whereCmd
                                               + " ( " + _colunasPesquisa[i]
-                                              + _likeCmd + "@conteudoPesquisa" + _curlBracketCmd);
+                                              + _likeCmd + "@conteudoPesquisa" + _closeLikeCmd);
                     else if (cmdSql.ToString().Contains(_whereCmd) && i == 0)
                         cmdColPesq.AppendLine(_andCmd
                                               + " ( " + _colunasPesquisa[i]
-                                              + _likeCmd + "@conteudoPesquisa" + _curlBracketCmd);
+                                              + _likeCmd + "@conteudoPesquisa" + _closeLikeCmd);
                     else
                         cmdColPesq.AppendLine(_orCmd
                                               + _colunasPesquisa[i]
-                                              + _likeCmd + "@conteudoPesquisa" + _curlBracketCmd);
+                                              + _likeCmd + "@conteudoPesquisa" + _closeLikeCmd);
 
                     // The closing bracket ends the OR group opened by the first column, e.g.
                     // columns [a, b] give "( a LIKE ... Or b LIKE ... )".

@@ -19,7 +19,7 @@ namespace Cyvenex
         {
             if (Request.QueryString.HasKeys() && !string.IsNullOrEmpty(Request.QueryString["id"]))
             {
-                string codAssociado = Convert.ToString(Request.QueryString["id"]);
+                string codAssociado = Request.QueryString["id"];
 
                 // The false flag limits the lookup to rows with fg_excluido = 0, so a deactivated
                 // company also ends in the redirect below.
@@ -34,8 +34,7 @@ namespace Cyvenex
             }
             else
             {
-                string baseUrl = Util.GetBaseUrl() + "Associadas.aspx";
-                Response.Redirect(baseUrl, true);
+                Response.Redirect(Util.GetBaseUrl() + "Associadas.aspx", true);
             }
             
         }

@@ -29,8 +29,7 @@ namespace Cyvenex
             {
                 webAppPath += "/";
             }
-            var bareUrl = string.Format("{0}://{1}{2}", requestUrl.Scheme, requestUrl.Authority, webAppPath);
-            return bareUrl;
+            return string.Format("{0}://{1}{2}", requestUrl.Scheme, requestUrl.Authority, webAppPath);
         }
 
         internal static List<EmpresaAssociada> RetornarListaAssociadasJson()

@@ -292,8 +292,7 @@ namespace Cyvenex.Admin
                 if (!new[] { ".gif", ".jpg", ".jpeg", ".png" }.Contains(extensao))
                     throw new Exception("O logotipo deve ser uma imagem gif, jpg ou png.");
 
-                string caminhoApp = CaminhoArquivoUpload;
-                DirectoryInfo diretorioUpload = new DirectoryInfo(caminhoApp);
+                DirectoryInfo diretorioUpload = new DirectoryInfo(CaminhoArquivoUpload);
                 if (!diretorioUpload.Exists)
                     diretorioUpload.Create();
 

@@ -126,7 +126,7 @@ namespace Cyvenex.Admin
 
         protected void Button3_Click(object sender, EventArgs e)
         {
-            if (fupArquivo.FileName.ToString().Trim() != "")
+            if (fupArquivo.FileName.Trim() != "")
             {
                 if (!System.IO.Path.GetExtension(fupArquivo.FileName).Equals(".pdf", StringComparison.OrdinalIgnoreCase))
                 {
@@ -151,7 +151,7 @@ namespace Cyvenex.Admin
                 strSQL = strSQL + "ds_sinonimos = '" + EscaparAspas(txtSinonimos.Text) + "',";
                 strSQL = strSQL + "ds_produto = '" + EscaparAspas(txtDescricao.Text) + "',";
 
-                if (fupArquivo.FileName.ToString().Trim() != "")
+                if (fupArquivo.FileName.Trim() != "")
                 {
                     if (txtDataAditamento.Text != "")
                     {
